@@ -6,9 +6,7 @@ using System.Text.RegularExpressions;
 using System.Text;
 using System.Security.Cryptography;
 
-using Epic.Common.CreditCardSupport.Devices;
 using DrareTix;
-using pwGatewayProcessor;
 
 
 namespace DrareTix
