@@ -78,5 +78,19 @@ namespace Tests
             Assert.Equal("w6kh", "é!".Base64Encode());
             Assert.Equal(new[] { "abc", "def", "g" }, "abcdefg".SplitByLength(3));
         }
+
+        [Fact]
+        public void EncryptsWithAesOrRsa()
+        {
+            // AES-256-CBC with zero padding under the class's key and IV, computed with openssl.
+            Assert.Equal("4F485D435D187D4CEEF93E67C8974302FED9B11A2A1499B30582A8C7DF1F5B81",
+                Encryption.RsaEncrypt("4111111111111111=2512", 0));
+
+            string rsa = Encryption.RsaEncrypt("4111111111111111", 1);
+            Assert.Equal(172, rsa.Length);
+            Assert.Equal(128, Convert.FromBase64String(rsa).Length);
+
+            Assert.Equal("", Encryption.RsaEncrypt("", 1));
+        }
     }
 }

@@ -405,8 +405,8 @@ namespace pwEpicInterface
     public static class Encryption
     {
         private const string pwAESPassword = "<AES_PASSWORD>";
-        private const string pwIV64 = "<AES_IV_BASE64>";
-        private const string pwKey64 = "<AES_KEY_BASE64>";
+        private const string pwIV64 = "mt9dPXsO+sS/SugDuIZa0g==";
+        private const string pwKey64 = "kXAIvjb0wGMX9BQAv+AmETrN7LogrzQ9jt0g1kn3nvk=";
 
         public static IEnumerable<string> SplitByLength(this string str, int maxLength)
         {
