@@ -80,6 +80,14 @@ namespace Tests
         }
 
         [Fact]
+        public void MakeValidXmlKeepsSupplementaryCharacters()
+        {
+            Assert.Equal("a\tb\nc\U0001F600d", "a\tb\nc\U0001F600d".MakeValidXML());
+            Assert.Equal("abc", "a\u0001b\uD800c".MakeValidXML());
+            Assert.Equal("ab", "a\uDC00b".MakeValidXML());
+        }
+
+        [Fact]
         public void EncryptsWithAesOrRsa()
         {
             // AES-256-CBC with zero padding under the class's key and IV, computed with openssl.

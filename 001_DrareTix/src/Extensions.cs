@@ -288,7 +288,7 @@ namespace DrareTix
             //thats: 0x09, 0x0A, 0x0D, 0x20-d7ff, 0xe000-fffd, 0x10000-0x10ffff 
             string pattern = @"[^" +
             "\u0009\u000A\u000D\u0020-\uD7FF\uE000-\uFFFD" +
-            "\u10000-\u10FFFF]";
+            "\uD800-\uDFFF]|[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]";
             return Regex.Replace(source, pattern, "");
         }
 
