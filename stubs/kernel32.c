@@ -20,7 +20,8 @@ int GlobalAlloc(int wFlags, int dwBytes)
     {
         if (blocks[h] == NULL)
         {
-            blocks[h] = (wFlags & GMEM_ZEROINIT) ? calloc(1, dwBytes ? dwBytes : 1) : malloc(dwBytes ? dwBytes : 1);
+            size_t size = dwBytes ? dwBytes : 1;
+            blocks[h] = (wFlags & GMEM_ZEROINIT) ? calloc(1, size) : malloc(size);
             if (blocks[h] == NULL)
                 return 0;
             locks[h] = 0;
