@@ -93,6 +93,8 @@ namespace Tests
             // AES-256-CBC with zero padding under the class's key and IV, computed with openssl.
             Assert.Equal("4F485D435D187D4CEEF93E67C8974302FED9B11A2A1499B30582A8C7DF1F5B81",
                 Encryption.RsaEncrypt("4111111111111111=2512", 0));
+            // Text is encrypted as UTF-8, so an accented letter is kept.
+            Assert.Equal("13CAC4483B4C2EA2579260E9744B5ED3", Encryption.RsaEncrypt("café", 0));
 
             string rsa = Encryption.RsaEncrypt("4111111111111111", 1);
             Assert.Equal(172, rsa.Length);

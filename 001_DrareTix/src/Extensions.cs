@@ -448,8 +448,8 @@ namespace pwEpicInterface
             key.PublicKey = publickey;
             key.PrivateKey = API;
 
-            // If the string is >172, then it is AES encrypted
-            if (input.Count() > 172)
+            // Under an RSA key a string >172 holds several blocks, each ending in '='; AES gives one hex string
+            if (keyID != 0 && input.Count() > 172)
             {
                 string[] split = input.Split('=');
                 for (int i = 0; i < split.Count() - 1; i++)
@@ -485,6 +485,7 @@ namespace pwEpicInterface
             //Encode plaintext as UTF8 since we are dealing with multi-byte chars
             UTF8Encoding utf8 = new UTF8Encoding();
             byte[] encryptedBytes = csp.Encrypt(utf8.GetBytes(plainString), false);
+            csp.Clear();
 
             //Base64 ciphertext
             return Convert.ToBase64String(encryptedBytes);
@@ -493,7 +494,7 @@ namespace pwEpicInterface
 
         private static string AESEncrypt(string plainString)
         {
-            ASCIIEncoding enc = new ASCIIEncoding();
+            UTF8Encoding enc = new UTF8Encoding();
             byte[] buffer = enc.GetBytes(plainString);
 
             RijndaelManaged managed = GetRmAes();
@@ -561,6 +562,7 @@ namespace pwEpicInterface
 
                 //Decrypt
                 byte[] rawMessage = csp.Decrypt(encryptedBytes, false);
+                csp.Clear();
                 ppap = new UTF8Encoding().GetString(rawMessage);
             }
 
