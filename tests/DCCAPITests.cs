@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using ZendeLio;
@@ -67,6 +68,8 @@ namespace Tests
             Assert.Equal("AB\0\0", Utility.FixedLength("AB", 4));
             Assert.Equal("ABC", Utility.FixedLength("ABCDE", 3));
             Assert.Equal(new string('\0', 20), DCCAPI.typDocStatus.CreateInstance().Reserved);
+            // 27 status slots and 20 reserved ones, four bytes each, as DCCScan fills them.
+            Assert.Equal(47 * 4, Marshal.SizeOf(typeof(DCCAPI.typDocStatus)));
         }
 
         [Fact]

@@ -613,7 +613,7 @@ namespace ZendeLio
         #endregion // CONST VALUES
 
         // -------------  OUTPUT STRUCTURE SENT WITH THE SCAN2MEM FUNCTION CALL BACK
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct typDocStatus
         {
             /// <summary>
@@ -655,15 +655,15 @@ namespace ZendeLio
             public int TopEdgeStatus;                      // [26]
 
             /// <summary>
-            /// With CharSet.Auto on Windows the struct marshals as Unicode, so Reserved takes 20
-            /// UTF-16 characters inline. ByValTStr keeps at most 19 of them plus a terminator.
+            /// The struct marshals as Unicode, so Reserved takes 40 UTF-16 characters inline: the 80
+            /// bytes of its 20 slots. ByValTStr keeps at most 39 of them plus a terminator.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 40)]
             public string Reserved; // [27..46] reserved for future use
 
             /// <summary>
-            /// Reserved is padded with CFG_CLIPAREA_IMGBOTTOM only for its value 20, which matches
-            /// SizeConst on Reserved. Changing either number alone makes the two disagree.
+            /// Reserved is padded with CFG_CLIPAREA_IMGBOTTOM only for its value 20, the number of
+            /// its slots; the marshaler fills the rest of SizeConst with NULs.
             /// </summary>
             public static typDocStatus CreateInstance()
             {
@@ -711,13 +711,13 @@ namespace ZendeLio
         public static extern int BUICScan(int iJob,
                     string lpFront, string strFLen,
                     string lpBack, string strBLen,
-                    string LpCode, string LpLen);                    // BUIC String
+                    System.Text.StringBuilder LpCode, System.Text.StringBuilder LpLen);                    // BUIC String
 
         [DllImport("Library\\BUICAP32.DLL")]
         public static extern int BUICScanGray(int iJob,
                     string lpFront, string strFLen,
                     string lpBack, string strBLen,
-                    string LpCode, string LpLen, int iImageFmt); // BUIC String
+                    System.Text.StringBuilder LpCode, System.Text.StringBuilder LpLen, int iImageFmt); // BUIC String
 
 
         [DllImport("Library\\BUICAP32.DLL")]
@@ -764,7 +764,7 @@ namespace ZendeLio
         public static extern int BUICGetTiffPages(string InputFile);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int BUICGetMicrLine(string InputFile, Int16 iPage, string MicrLine, Int16 MicrLineSize);
+        public static extern int BUICGetMicrLine(string InputFile, Int16 iPage, System.Text.StringBuilder MicrLine, Int16 MicrLineSize);
 
         [DllImport("Library\\BUICAP32.DLL")]
         public static extern int BUICSetMicrLine(string InputFile, Int16 iPage, string MicrLine, Int16 MicrLineSize, string OutputFile);
@@ -780,9 +780,9 @@ namespace ZendeLio
         public static extern int DCCResolveTwoPassMICR(string szFirstMICR, string szSecondMICR, System.Text.StringBuilder szFinalMICR);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int funcFindBUICScanner(object wNumSCSIAdapters, ref byte pbAdapter, ref byte pbTargetID);
+        public static extern int funcFindBUICScanner(Int16 wNumSCSIAdapters, ref byte pbAdapter, ref byte pbTargetID);
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int BUICGetScannerInfo(ref Byte pbAdapter, ref Byte pbTargetID, string pcVendor, string pcProduct, string pcRelease, int iMessageBox);
+        public static extern int BUICGetScannerInfo(ref Byte pbAdapter, ref Byte pbTargetID, System.Text.StringBuilder pcVendor, System.Text.StringBuilder pcProduct, System.Text.StringBuilder pcRelease, int iMessageBox);
 
 
         //Support for 2.0 DLL
@@ -827,7 +827,7 @@ namespace ZendeLio
         public static extern int funcTS400ScanReadInit();
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int funcTS400ScanRead(int iJob, int plFrontFileSize, int plBackFileSize, string pcCodeLine, int piCodeLineSize,
+        public static extern int funcTS400ScanRead(int iJob, ref int plFrontFileSize, ref int plBackFileSize, System.Text.StringBuilder pcCodeLine, ref int piCodeLineSize,
                                   string pcFrontFileName, string pcBackFileName, string pchOutFrontImage,
                                   string pchOutBackImage, int iMemory, int iImageFormat);
 
@@ -835,16 +835,16 @@ namespace ZendeLio
         public static extern int funcTS400ScanReadExit();
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int funcTS400GetScannerRunInfo(int puiWorkMinutes, int puiNumDocs);
+        public static extern int funcTS400GetScannerRunInfo(ref int puiWorkMinutes, ref int puiNumDocs);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int FindE13BMicr(string szCheckFileName, int iPage, int iRotate, string szOCRMicr, string szOCRConfidence);
+        public static extern int FindE13BMicr(string szCheckFileName, int iPage, int iRotate, System.Text.StringBuilder szOCRMicr, System.Text.StringBuilder szOCRConfidence);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int FindE13BMicrMem(int pMem, string szOCRMicr, string szOCRConfidence);
+        public static extern int FindE13BMicrMem(int pMem, System.Text.StringBuilder szOCRMicr, System.Text.StringBuilder szOCRConfidence);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int VerifyMicr(string szMagneticMicr, string szOCRMicr, string szOCRMicrConfidence, string szResults, int iMaxMagneticErrors);
+        public static extern int VerifyMicr(string szMagneticMicr, string szOCRMicr, string szOCRMicrConfidence, System.Text.StringBuilder szResults, int iMaxMagneticErrors);
 
         [DllImport("Library\\BUICAP32.DLL")]
         public static extern int LastCheckMicrStatus();
@@ -950,7 +950,7 @@ namespace ZendeLio
         public static extern int DCCMicrGetWidth10Inches(int bDocID);
 
         [DllImport("Library\\BUICAP32.DLL")]
-        public static extern int DCCBatchPrintString(string pcPrintString, object dwStartPosition, int dwMode, int iStartCOunter, int iIncrement);
+        public static extern int DCCBatchPrintString(string pcPrintString, int dwStartPosition, int dwMode, int iStartCOunter, int iIncrement);
 
         [DllImport("Library\\BUICAP32.DLL")]
         public static extern int DCCBatchPrintBMP(string pcPrintString, int dwStartPosition, int dwMode, int iStartCOunter, int iIncrement, int iTextHeight, int iLeft, int iTop, int iBold, int iItalic, string szFont);

@@ -21,25 +21,26 @@ namespace ZendeLio
 
             if (tmpErrors.Exists)
             {
-                StreamReader szErrorLoad = new StreamReader(DCCAPI.mstrPath + "\\errors.ini");
-
-                while (szErrorLoad.Peek() > 0)
+                using (StreamReader szErrorLoad = new StreamReader(DCCAPI.mstrPath + "\\errors.ini"))
                 {
-                    string szTmpLine = szErrorLoad.ReadLine();
+                    while (szErrorLoad.Peek() > 0)
+                    {
+                        string szTmpLine = szErrorLoad.ReadLine();
 
-                    errorLines = szTmpLine;
+                        errorLines = szTmpLine;
 
-                    lastKnownChar = szTmpLine.IndexOf(',') + 1;
+                        lastKnownChar = szTmpLine.IndexOf(',') + 1;
 
-                    strLine = errorLines.Substring(0, Math.Min(errorLines.Length, lastKnownChar - 1));
+                        strLine = errorLines.Substring(0, Math.Min(errorLines.Length, lastKnownChar - 1));
 
-                    // This parses what follows the first comma. "Card declined, 12" stores "Card
-                    // declined" at index 12.
-                    errorIndex = int.Parse(errorLines.Substring((errorLines.Length - Math.Min(errorLines.Length, errorLines.Length - lastKnownChar))).Trim());
+                        // This parses what follows the first comma. "Card declined, 12" stores "Card
+                        // declined" at index 12.
+                        errorIndex = int.Parse(errorLines.Substring((errorLines.Length - Math.Min(errorLines.Length, errorLines.Length - lastKnownChar))).Trim());
 
-                    DCCAPI.arrErrorList[errorIndex] = strLine;
+                        DCCAPI.arrErrorList[errorIndex] = strLine;
+                    }
+                    szErrorLoad.Close();
                 }
-                szErrorLoad.Close();
             }
         }
 
