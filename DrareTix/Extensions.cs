@@ -387,10 +387,7 @@ namespace DrareTix
         {
             try
             {
-                byte[] encData_byte = new byte[data.Length];
-                encData_byte = System.Text.Encoding.UTF8.GetBytes(data);
-                string encodedData = Convert.ToBase64String(encData_byte);
-                return encodedData;
+                return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(data));
             }
             catch (Exception)
             {
@@ -430,11 +427,11 @@ namespace pwEpicInterface
         public static string RsaEncrypt(string input, int keyID)
         {
             string publickey = "BgIAAACkAABSU0ExAAQAAAEAAQCJwaziVZdo5JRSlL0M2o8fPXSZkOFwq6XUCCQTZVs67YUqwu4ALnYxEJEfQyFg4JhYFH5G34/B3yWqTvvHsayRxMEIUQ4RRsEIorUE9A3nYH4/pT5c9THkXu5LswiERojLNNsmKdZncqBbZjBgEqKmSJyc3ofGxOlB8Jdacyetsg==";
-            string API = "";
+            string privatekey = "";
             RsaKeyData key = new RsaKeyData();
             key.keyID = keyID;
             key.PublicKey = publickey;
-            key.PrivateKey = API;
+            key.PrivateKey = privatekey;
             return Encrypt(input, key);
         }
 
@@ -442,11 +439,11 @@ namespace pwEpicInterface
         {
             string output = "";
             string publickey = "";
-            string API = "";
+            string privatekey = "";
             RsaKeyData key = new RsaKeyData();
             key.keyID = keyID;
             key.PublicKey = publickey;
-            key.PrivateKey = API;
+            key.PrivateKey = privatekey;
 
             // Under an RSA key a string >172 holds several blocks, each ending in '='; AES gives one hex string
             if (keyID != 0 && input.Count() > 172)
@@ -534,16 +531,16 @@ namespace pwEpicInterface
             };
         }
 
-        static string Decrypt(string encryptedString, string pwap, RsaKeyData keyData)
+        static string Decrypt(string encryptedString, string password, RsaKeyData keyData)
         {
             if (string.IsNullOrWhiteSpace(encryptedString))
                 return "";
 
-            string ppap = "";
+            string plainString = "";
             //AES
             if (keyData.keyID == 0)
             {
-                ppap = AESDecrypt(encryptedString, pwap);
+                plainString = AESDecrypt(encryptedString, password);
 
             }
             else
@@ -563,16 +560,16 @@ namespace pwEpicInterface
                 //Decrypt
                 byte[] rawMessage = csp.Decrypt(encryptedBytes, false);
                 csp.Clear();
-                ppap = new UTF8Encoding().GetString(rawMessage);
+                plainString = new UTF8Encoding().GetString(rawMessage);
             }
 
-            return ppap;
+            return plainString;
 
         }
 
-        static string AESDecrypt(string encryptedString, string pwap)
+        static string AESDecrypt(string encryptedString, string password)
         {
-            return (pwap != GetAesPassword()) ? "" : AesDecryption(encryptedString);
+            return (password != GetAesPassword()) ? "" : AesDecryption(encryptedString);
         }
 
 
