@@ -188,7 +188,7 @@ namespace ZendeLio
         /// <summary>
         /// MAX_PARAMS mirrors MAX_CFG_PARAMS (120) as a readonly field.
         /// </summary>
-        public readonly static int MAX_PARAMS = 120;
+        public readonly static int MAX_PARAMS = MAX_CFG_PARAMS;
         public const int MAX_CFG_STRING_PARAMS = 10;
         /* BUIC_ON/BUIC_OFF */
         public const int BUIC_DEV_OFF = 0;
@@ -572,7 +572,7 @@ namespace ZendeLio
         public const int VERIFIED25FIXED = 0x08;
         public const int VERIFIEDREVIEW = 0x10;
         public const int VERIFIEDSAME = 0x100;
-        static readonly int GPTR = 0x40;
+        static readonly int GPTR = GMEM_FIXED | GMEM_ZEROINIT;
         /***************************** MEMORY VARIABLES *****************************/
         const int DEMO_MEM_SIZE = 1703936;
         const int DEMO_MEM_SIZE_TIF = 1000000;
@@ -1114,25 +1114,25 @@ namespace ZendeLio
         /// </summary>
         public static void MICRCallBack(int dwReason)
         {
-            int iTmp = 0;
+            int iDocument = 0;
             StringBuilder szTmpMicr = new StringBuilder(255);
             // The StringBuilder holds 255 characters but the driver is allowed only 100, so the
             // buffer stays larger than the limit it is given. The returned int is the value later
             // passed as the document argument on the BX7200 path.
-            iTmp = funcTS200GetMICR(szTmpMicr, 100);
+            iDocument = funcTS200GetMICR(szTmpMicr, 100);
             // The scanner type is queried from the driver on every event rather than read from the
             // static ScannerType fields.
             if (BUICGetParam(CFG_MISC_SCANNER_TYPE) == BX7200)
             {
-                DCCMicrGetWidth10Inches(iTmp);
+                DCCMicrGetWidth10Inches(iDocument);
 
                 // Five or more characters select pocket 0. Anything shorter, including an empty
                 // read, selects pocket 1. For example "12345" goes to pocket 0 and "1234" to
                 // pocket 1.
                 if (szTmpMicr.ToString().Length >= 5)
-                    BX7200SetPocket(iTmp, 0);
+                    BX7200SetPocket(iDocument, 0);
                 else
-                    BX7200SetPocket(iTmp, 1);
+                    BX7200SetPocket(iDocument, 1);
             }
             else
             {

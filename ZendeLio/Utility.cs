@@ -12,9 +12,9 @@ namespace ZendeLio
         /// </summary>
         public static void errLoader()
         {
-            string errorLines = string.Empty;
-            string strLine = string.Empty;
-            int lastKnownChar = 0;
+            string errorLine = string.Empty;
+            string errorText = string.Empty;
+            int indexStart = 0;
             int errorIndex = 0;
 
             FileInfo tmpErrors = new FileInfo(DCCAPI.mstrPath + "\\errors.ini");
@@ -25,21 +25,18 @@ namespace ZendeLio
                 {
                     while (szErrorLoad.Peek() > 0)
                     {
-                        string szTmpLine = szErrorLoad.ReadLine();
+                        errorLine = szErrorLoad.ReadLine();
 
-                        errorLines = szTmpLine;
+                        indexStart = errorLine.IndexOf(',') + 1;
 
-                        lastKnownChar = szTmpLine.IndexOf(',') + 1;
-
-                        strLine = errorLines.Substring(0, Math.Min(errorLines.Length, lastKnownChar - 1));
+                        errorText = errorLine.Substring(0, indexStart - 1);
 
                         // This parses what follows the first comma. "Card declined, 12" stores "Card
                         // declined" at index 12.
-                        errorIndex = int.Parse(errorLines.Substring((errorLines.Length - Math.Min(errorLines.Length, errorLines.Length - lastKnownChar))).Trim());
+                        errorIndex = int.Parse(errorLine.Substring(indexStart).Trim());
 
-                        DCCAPI.arrErrorList[errorIndex] = strLine;
+                        DCCAPI.arrErrorList[errorIndex] = errorText;
                     }
-                    szErrorLoad.Close();
                 }
             }
         }

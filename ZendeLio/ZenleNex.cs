@@ -169,10 +169,10 @@ namespace ZendeLio
                 // "5".
                 yearDate = yearDate.Substring(2);
                 string hourMinuteSecond = dateTime.ToString("HHmmss");
-                string randomnumber = Convert.ToString(sequence).PadLeft(2, '0');
+                string sequenceNumber = Convert.ToString(sequence).PadLeft(2, '0');
                 // Day 45 at 14:03:09 with sequence 7 gives "9514030907", 10 characters for
                 // sequences 0 to 99.
-                TraceNumber = "9" + yearDate + hourMinuteSecond + randomnumber;
+                TraceNumber = "9" + yearDate + hourMinuteSecond + sequenceNumber;
             }
             catch { }
 
